@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections;
+using UnityStandardAssets.CrossPlatformInput;
+using System.Collections.Generic;
+
+public class DoubleTap : MonoBehaviour {
+	private float lastTapTime;
+	public float tapSpeed = 0.5f;
+	public int tapCount;
+
+	// Use this for initialization
+	void Start () {
+		butti = GetComponent<ButtonHandler> ();
+		lastTapTime = 0;
+		tapCount = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (tapCount == 1) {
+			StartCoroutine(ResetCounter());
+		}
+		
+		// Two taps within tapSpeed seconds fire one press and release, then counting restarts.
+		if (tapCount == 2) {
+			StopCoroutine(ResetCounter());
+			butti.SetDownState ();
+			butti.SetUpState ();
+			tapCount = 0;
+		}
+	}
+
+	/// <summary>
+	/// Drops a lone tap once tapSpeed seconds pass.
+	/// </summary>
+	IEnumerator ResetCounter() {
+		yield return new WaitForSeconds(tapSpeed);
+		tapCount = 0;
+	}
+
+	ButtonHandler butti;
+	/// <summary>
+	/// Each button release counts one tap.
+	/// </summary>
+	public void ButUp ()
+	{
+		if (tapCount <= 2) {
+			tapCount+= 1;
+		}
+	}
+}

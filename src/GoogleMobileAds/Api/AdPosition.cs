@@ -1,0 +1,14 @@
+namespace GoogleMobileAds.Api
+{
+    using UnityEngine;
+
+    public enum AdPosition
+    {
+        Top,
+        Bottom,
+        TopLeft,
+        TopRight,
+        BottomLeft,
+        BottomRight,
+    }
+}

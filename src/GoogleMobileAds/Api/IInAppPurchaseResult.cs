@@ -1,0 +1,9 @@
+namespace GoogleMobileAds.Api
+{
+    public interface IInAppPurchaseResult
+    {
+        string ProductId { get; }
+
+        void FinishPurchase();
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class StSlPages : MonoBehaviour {
+    public bool isLastPage;
+    public bool isFirstPage;
+}

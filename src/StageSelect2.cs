@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class StageSelect2 : MonoBehaviour {
+	void Start () {
+	}
+
+    void Update () {		
+	}
+}
