@@ -487,7 +487,7 @@ public class GameHUD : MonoBehaviour
 						
 					});
 				}
-			if(gmObject.gpsLoggedIn && GameMaster.easyMode == 0)
+			if(MainMenu.gpsIn && GameMaster.easyMode == 0)
 			{
 				timeSubmited.SetActive(true);
 			}

@@ -105,7 +105,7 @@ public class GameMaster : MonoBehaviour {
 
 		controlType = PlayerPrefs.GetInt ("CtrlT");
 
-		if (tmpBoots == 0) {
+		if (tmpBoots == 1) {
 			lookSensi = 100f;
 			PlayerPrefs.SetFloat ("Sensi", lookSensi);
 		} else {
