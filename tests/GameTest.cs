@@ -59,7 +59,7 @@ public abstract class GameTest : IDisposable
     /// <summary>From the menu through the stage select and the maze's world into the maze, up to the go.</summary>
     protected void ToMaze(string world, int maze)
     {
-        Do("click MainMenu Play", "wait 1", "click StageSelect " + world, "wait 1.5", "click Maze" + maze + " gotPressed", "wait 9");
+        Do("click MainMenu Play", "wait 1", "click StageSelect " + world, "wait 1.5", "click Maze" + maze + " gotPressed", "wait 10");
     }
 
     protected static T Get<T>(string name) where T : class
