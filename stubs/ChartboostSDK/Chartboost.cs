@@ -13,9 +13,9 @@ namespace ChartboostSDK
         public override string ToString() { return name; }
 
         public static readonly CBLocation Default = new CBLocation("Default");
-        public static readonly CBLocation MainMenu = new CBLocation("Main Menu");
+        public static readonly CBLocation MainMenu = new CBLocation("MainMenu");
         public static readonly CBLocation Quests = new CBLocation("Quests");
-        public static readonly CBLocation LevelComplete = new CBLocation("Level Complete");
+        public static readonly CBLocation LevelComplete = new CBLocation("LevelComplete");
         public static readonly CBLocation Quit = new CBLocation("Quit");
     }
 

@@ -36,7 +36,7 @@ namespace UnityEngine
         }
     }
 
-    public enum LightShadows { None, Hard, Soft }
+    public enum LightShadows { None, Hard }
 
     public class Light : Behaviour
     {
@@ -86,5 +86,5 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum AmbientMode { Skybox, Trilight, Flat }
+    public enum AmbientMode { Skybox, Flat }
 }
