@@ -33,6 +33,12 @@ public abstract class GameTest : IDisposable
 
     protected string Out { get { return output.ToString(); } }
 
+    /// <summary>The lines printed so far that start so, trimmed.</summary>
+    protected string[] Lines(string start)
+    {
+        return Out.Split('\n').Select(l => l.Trim()).Where(l => l.StartsWith(start)).ToArray();
+    }
+
     /// <summary>Starts the player, as a new run of the game, with the preferences saved so far.</summary>
     protected void Boot(bool promo = false)
     {

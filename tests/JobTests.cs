@@ -253,7 +253,7 @@ public class JobTests : GameTest
         Do("click GameHUD ButNext", "wait 2.5");
         Assert.Equal("Maze9", Scene());
         Do("wait 2", "click GameHUD ButRetry", "wait 2.5");
-        Assert.Equal(2, Out.Split('\n').Count(l => l.Trim() == "scene Maze9 (9)"));
+        Assert.Equal(2, Lines("scene Maze9 (9)").Length);
         Do("click GameHUD ButStageSel", "wait 2.5");
         Assert.Equal("StageSelect", Scene());
         Do("click StageSelect SkyWorld", "wait 1.5", "click Maze8 gotPressed", "wait 3", "click GameHUD ButMenu", "wait 1.5");
@@ -265,10 +265,10 @@ public class JobTests : GameTest
     {
         ToMenu();
         Do("click MainMenu Play", "wait 1", "click StageSelect SkyWorld", "wait 1.5", "click Maze8 gotPressed", "wait 3");
-        Assert.Equal("banner hidden", Out.Split('\n').Last(l => l.StartsWith("banner")).Trim());
+        Assert.Equal("banner hidden", Lines("banner").Last());
         Assert.DoesNotContain("interstitial shown", Out);
         Do("wait 7", "click GameHUD ButPause");
-        Assert.Equal("banner shown at Bottom", Out.Split('\n').Last(l => l.StartsWith("banner")).Trim());
+        Assert.Equal("banner shown at Bottom", Lines("banner").Last());
         Do("click GameHUD ButPause", "click GameHUD ButNext", "wait 3");
         Assert.Contains("interstitial shown", Out);
     }

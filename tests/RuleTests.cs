@@ -97,10 +97,10 @@ public class RuleTests : GameTest
         Do("wait 3.5");
         ToMaze("SkyWorld", 8);
         var master = Get<GameMaster>("GameMaster");
-        Assert.Equal(1, Out.Split('\n').Count(l => l.Trim() == "interstitial shown"));
+        Assert.Equal(1, Lines("interstitial shown").Length);
         master.cb_intCounter = 2;
         Do("click GameHUD ButRetry", "wait 3");
-        Assert.Equal(2, Out.Split('\n').Count(l => l.Trim() == "interstitial shown"));
+        Assert.Equal(2, Lines("interstitial shown").Length);
         typeof(GameMaster).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(master, new InterstitialAd("none"));
         master.cb_intCounter = 2;
         master.ShowAdbmobInterstitial();
