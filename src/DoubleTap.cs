@@ -23,7 +23,7 @@ public class DoubleTap : MonoBehaviour {
 		
 		// Two taps within tapSpeed seconds fire one press and release, then counting restarts.
 		if (tapCount == 2) {
-			StopCoroutine(ResetCounter());
+			StopAllCoroutines ();
 			butti.SetDownState ();
 			butti.SetUpState ();
 			tapCount = 0;

@@ -274,15 +274,17 @@ public class JobTests : GameTest
     }
 
     [Fact]
-    public void Double_tap_presses_the_jump_button_once_and_a_slow_second_tap_does_not()
+    public void Double_tap_presses_the_jump_button_once_a_pair_and_a_slow_second_tap_does_not()
     {
         ToMenu();
         ToMaze("SkyWorld", 8);
         var jump = Get<ButtonHandler>("Jump");
-        Do("click Jump ButUp", "wait 0.2", "click Jump ButUp", "wait 0.1");
+        Do("click Jump ButUp", "wait 0.2", "click Jump ButUp", "wait 0.2");
         Assert.Equal((1, false), (jump.presses, jump.isDown));
+        Do("click Jump ButUp", "wait 0.2", "click Jump ButUp", "wait 0.2");
+        Assert.Equal(2, jump.presses);
         Do("wait 1", "click Jump ButUp", "wait 0.6", "click Jump ButUp", "wait 1");
-        Assert.Equal(1, jump.presses);
+        Assert.Equal(2, jump.presses);
         Assert.Equal(0, Get<DoubleTap>("Jump").tapCount);
     }
 
