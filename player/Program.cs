@@ -54,8 +54,11 @@ public static class Program
                 Input.touches = new Touch[0];
                 break;
             case "enter":
-                var trigger = Active(string.Join(" ", words.Skip(1)));
-                if (trigger != null) Engine.Send(GameObject.Find("Player"), "OnTriggerEnter", trigger.GetComponent<Collider>());
+                string name = string.Join(" ", words.Skip(1));
+                var entered = Active(name);
+                var trigger = entered?.GetComponent<Collider>();
+                if (trigger != null) Engine.Send(GameObject.Find("Player"), "OnTriggerEnter", trigger);
+                else if (entered != null) Console.WriteLine("no trigger " + name);
                 break;
             case "screen":
                 Screen();
@@ -78,14 +81,14 @@ public static class Program
         return go;
     }
 
-    /// <summary>As a button's On Click or a slider's On Value Changed: the method goes to the object the control targets.</summary>
+    /// <summary>As a button's On Click or a slider's On Value Changed (with the slider's value): the method goes to the object the control targets.</summary>
     static void Click(string name, string method, string value)
     {
         var go = Active(name);
         if (go == null) return;
         var slider = go.GetComponent<Slider>();
         if (slider != null && value != null) slider.value = Number(value);
-        (Scenes.clickTargets.TryGetValue(go, out var target) ? target : go).SendMessage(method, value);
+        (Scenes.clickTargets.TryGetValue(go, out var target) ? target : go).SendMessage(method, slider != null ? slider.value : value);
     }
 
     static void Screen()

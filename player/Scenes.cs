@@ -244,13 +244,13 @@ public static class Scenes
         timer.text_ms = Label("TimerMs");
         var pause = Add<PauseScreen>("PauseScreen", false);
         hud.pauseScreen = pause.gameObject;
-        pause.butCont = TouchButton("ButCont", 0, 3);
-        pause.butRetr = TouchButton("ButRetr", 1, 2);
-        pause.butRate = TouchButton("ButRateGUI", 2, 1);
-        pause.butMain = TouchButton("ButMain", 3, 1);
-        pause.butStSel = TouchButton("ButStSel", 4, 1);
-        pause.butMusic = TouchButton("ButMusicGUI", 5, 0);
-        pause.butSound = TouchButton("ButSoundGUI", 6, 0);
+        pause.butCont = TouchButton("ButCont", 0, 3, pause.transform);
+        pause.butRetr = TouchButton("ButRetr", 1, 2, pause.transform);
+        pause.butRate = TouchButton("ButRateGUI", 2, 1, pause.transform);
+        pause.butMain = TouchButton("ButMain", 3, 1, pause.transform);
+        pause.butStSel = TouchButton("ButStSel", 4, 1, pause.transform);
+        pause.butMusic = TouchButton("ButMusicGUI", 5, 0, pause.transform);
+        pause.butSound = TouchButton("ButSoundGUI", 6, 0, pause.transform);
         var joystick = Add<JoyStick>("JoyStick");
         joystick.gameObject.AddComponent<GUITexture>().pixelInset = new Rect(0f, 0f, 300f, 300f);
         Label<LifeCounter>("Lives");
@@ -263,10 +263,11 @@ public static class Scenes
         AddSoundButtons(hud.gameObject);
     }
 
-    /// <summary>A touch button in a row along the top of the screen; size 0 very small, 1 small, 2 big, 3 very big.</summary>
-    static GUI_ButtonSmall TouchButton(string name, int slot, int size)
+    /// <summary>A touch button of the parent, in a row along the top of the screen; size 0 very small, 1 small, 2 big, 3 very big.</summary>
+    static GUI_ButtonSmall TouchButton(string name, int slot, int size, Transform parent)
     {
         var button = Add<GUI_ButtonSmall>(name);
+        button.transform.parent = parent;
         button.gameObject.AddComponent<Animator>();
         button.gameObject.AddComponent<GUITexture>().pixelInset = new Rect(400f + slot * 200f, 900f, 150f, 150f);
         button.verySmallButton = size == 0;

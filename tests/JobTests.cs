@@ -293,6 +293,8 @@ public class JobTests : GameTest
     {
         ToMenu();
         ToMaze("SkyWorld", 8);
+        Do("touch 475 975", "click GameHUD ButPause");
+        Assert.Null(Get<Animator>("ButCont").trigger);
         Do("touch 475 975");
         Assert.True(Get<GUI_ButtonSmall>("ButCont").isPressed);
         Assert.Equal("VBig", Get<Animator>("ButCont").trigger);
