@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityStandardAssets.Characters.FirstPerson;
+using UnityStandardAssets.CrossPlatformInput;
 
 public static class Program
 {
@@ -95,6 +96,7 @@ public static class Program
     {
         var scene = SceneManager.GetActiveScene();
         Console.WriteLine("scene " + scene.name + " (" + scene.buildIndex + ")");
+        Console.WriteLine("quality " + QualitySettings.GetQualityLevel() + " ambient " + RenderSettings.ambientMode + " sky " + RenderSettings.ambientSkyColor);
         foreach (var go in Engine.ActiveObjects())
             Console.WriteLine(go.name + string.Concat(go.components.Select(Show)));
     }
@@ -111,8 +113,11 @@ public static class Program
             case Light l: return " shadows " + l.shadows;
             case AudioSource a: return " clip " + a.clip?.name + " volume " + a.volume.ToString(CultureInfo.InvariantCulture) + off;
             case Animator a when a.trigger != null: return " trigger " + a.trigger;
-            case Transform t when t.position.x != 0 || t.position.y != 0 || t.position.z != 0: return " at " + t.position;
+            case Transform t:
+                return (t.position.Equals(new Vector3()) ? "" : " at " + t.position)
+                    + (t.eulerAngles.Equals(new Vector3()) ? "" : " turned " + t.eulerAngles);
             case FirstPersonController p: return " run speed " + p.m_RunSpeed.ToString(CultureInfo.InvariantCulture);
+            case ButtonHandler h: return " presses " + h.presses + off;
             default: return off;
         }
     }

@@ -100,14 +100,14 @@ public class JobTests : GameTest
     {
         ToMenu();
         Do("click MainMenu PlaySound");
-        Assert.Equal("click", Get<AudioSource>("MainMenu").oneShot.name);
+        Assert.Equal("sound click", Lines("sound").Last());
         Do("click MusicButton ButMusic", "click SoundButton ButSound", "wait 0.1");
         Assert.Equal(0f, Get<AudioSource>("GameMaster").volume);
         Assert.Equal(("music off", "sound off"), (Get<Image>("MusicButton").sprite.name, Get<Image>("SoundButton").sprite.name));
         Assert.Equal((1, 1), (PlayerPrefs.GetInt("MusicOn"), PlayerPrefs.GetInt("SoundOn")));
-        Get<AudioSource>("MainMenu").oneShot = null;
+        int clicks = Lines("sound").Length;
         Do("click MainMenu PlaySound");
-        Assert.Null(Get<AudioSource>("MainMenu").oneShot);
+        Assert.Equal(clicks, Lines("sound").Length);
         Do("click MainMenu Options", "wait 1", "click MusicButton ButMusic", "click SoundButton ButSound", "wait 0.1");
         Assert.Equal(0.28f, Get<AudioSource>("GameMaster").volume);
         Assert.Equal("sound on", Get<Image>("SoundButton").sprite.name);

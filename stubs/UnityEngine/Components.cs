@@ -18,11 +18,9 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1f;
         public bool isPlaying;
-        /// <summary>The last clip played over the source's own.</summary>
-        public AudioClip oneShot;
 
         public void Play() { isPlaying = true; }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { oneShot = clip; }
+        public void PlayOneShot(AudioClip clip, float volumeScale) { Console.WriteLine("sound " + clip.name); }
 
         /// <summary>Plays the clip on a new object at the point, which goes a second later.</summary>
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
