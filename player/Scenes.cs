@@ -169,7 +169,7 @@ public static class Scenes
             button.firstStage = n == first;
             button.mazeNr = n;
             button.mazeSelector = select;
-            button.prevStage = prev ?? button;
+            button.prevStage = prev;
             button.bestTime = Label("Maze" + n + "Time");
             button.butImage2 = Add<Image>("Maze" + n + "Lock");
             button.stageImage = Add<Image>("Maze" + n + "Picture");

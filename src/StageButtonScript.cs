@@ -29,9 +29,9 @@ public class StageButtonScript : MonoBehaviour {
         if(firstStage){
            enabled = true;
         }
-        if(prevStage.seconds >= .5f && !firstStage){
+        if(!firstStage && prevStage.minutes * 60 + prevStage.seconds >= .5f){
             enabled = true;
-        } if(prevStage.seconds <= .5f && !firstStage){
+        } if(!firstStage && prevStage.minutes * 60 + prevStage.seconds <= .5f){
             enabled = false;
         }
     }
