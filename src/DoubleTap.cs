@@ -17,10 +17,6 @@ public class DoubleTap : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (tapCount == 1) {
-			StartCoroutine(ResetCounter());
-		}
-		
 		// Two taps within tapSpeed seconds fire one press and release, then counting restarts.
 		if (tapCount == 2) {
 			StopAllCoroutines ();
@@ -40,12 +36,15 @@ public class DoubleTap : MonoBehaviour {
 
 	ButtonHandler butti;
 	/// <summary>
-	/// Each button release counts one tap.
+	/// Each button release counts one tap; the first starts the timer that drops it.
 	/// </summary>
 	public void ButUp ()
 	{
 		if (tapCount <= 2) {
 			tapCount+= 1;
+			if (tapCount == 1) {
+				StartCoroutine(ResetCounter());
+			}
 		}
 	}
 }

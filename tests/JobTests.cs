@@ -285,6 +285,8 @@ public class JobTests : GameTest
         Assert.Equal(2, jump.presses);
         Do("wait 1", "click Jump ButUp", "wait 0.6", "click Jump ButUp", "wait 1");
         Assert.Equal(2, jump.presses);
+        Do("click Jump ButUp", "wait 0.6", "click Jump ButUp", "wait 0.2", "click Jump ButUp", "wait 0.2");
+        Assert.Equal(3, jump.presses);
         Assert.Equal(0, Get<DoubleTap>("Jump").tapCount);
     }
 
