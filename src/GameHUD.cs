@@ -434,6 +434,7 @@ public class GameHUD : MonoBehaviour
 		long postScore = (long)Mathf.RoundToInt(leaderboardTime*100);
 		
 		float myNewTime = minGet * 60 + secGet + msGet/100;
+		gameIsGo = false;
 		player.m_RunSpeed = 0;
 		yield return new WaitForSeconds(0.1f);
 		if(gmObject.canRate)

@@ -225,6 +225,7 @@ public class JobTests : GameTest
         Assert.False(Get<Image>("JoyBase").enabled);
         Do("wait 5");
         Assert.True(Shown("StageClear") && Shown("NewBestTime") && Shown("TimeSubmitted"));
+        Assert.Equal(0f, Get<FirstPersonController>("Player").m_RunSpeed);
         Assert.Equal(GameHUD.minGet + " : " + GameHUD.secGet + " : " + GameHUD.msGet, Label("ClearTimeText"));
         Assert.Equal((GameHUD.secGet, GameHUD.msGet), (PlayerPrefs.GetFloat("sec8"), PlayerPrefs.GetFloat("ms8")));
         PlayGamesPlatform.Instance.ShowLeaderboardUI("LEADERBOARD_ID_8");
