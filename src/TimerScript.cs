@@ -34,7 +34,7 @@ public class TimerScript : MonoBehaviour {
 				} else if(t_sec <= 59){
 					t_sec++;
 				}
-				t_ms = 0;
+				t_ms -= 100;
 			}
 		} if(stopTimer){
             GameHUD.minGet = t_min;

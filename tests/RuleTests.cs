@@ -44,7 +44,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void The_timer_rolls_full_hundredths_into_a_second_and_sixty_seconds_into_a_minute()
+    public void The_timer_rolls_full_hundredths_into_a_second_keeping_the_rest_and_sixty_seconds_into_a_minute()
     {
         ToMenu();
         ToMaze("SkyWorld", 8);
@@ -52,10 +52,10 @@ public class RuleTests : GameTest
         timer.t_sec = 58f;
         timer.t_ms = 99f;
         Do("wait 0.034");
-        Assert.Equal((0, 59f, 0f), (timer.t_min, timer.t_sec, timer.t_ms));
+        Assert.Equal((0, 59f, 2.33f), (timer.t_min, timer.t_sec, (float)Math.Round(timer.t_ms, 2)));
         timer.t_ms = 99f;
         Do("wait 0.034");
-        Assert.Equal((1, 0f, 0f), (timer.t_min, timer.t_sec, timer.t_ms));
+        Assert.Equal((1, 0f, 2.33f), (timer.t_min, timer.t_sec, (float)Math.Round(timer.t_ms, 2)));
     }
 
     [Fact]
