@@ -165,6 +165,9 @@ public class GameMaster : MonoBehaviour {
 	{
 		string adUnitId;
 		adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+		if (interstitial != null) {
+			interstitial.Destroy ();
+		}
 		interstitial = new InterstitialAd(adUnitId);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);
