@@ -3,17 +3,17 @@ using UnityEngine.UI;
 
 public class DeathCount : MonoBehaviour 
 {
-	Text guit;
+	Text label;
 	public static int nrDeaths;
 	
 	void Start () 
 	{
-		guit = GetComponent<Text>();
+		label = GetComponent<Text>();
 		nrDeaths = LifeCounter.lifesLeft;
 	}
 	
 	void Update () 
 	{
-		guit.text = string.Empty + nrDeaths;
+		label.text = string.Empty + nrDeaths;
 	}
 }

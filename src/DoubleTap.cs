@@ -10,7 +10,7 @@ public class DoubleTap : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		butti = GetComponent<ButtonHandler> ();
+		button = GetComponent<ButtonHandler> ();
 		lastTapTime = 0;
 		tapCount = 0;
 	}
@@ -20,8 +20,8 @@ public class DoubleTap : MonoBehaviour {
 		// Two taps within tapSpeed seconds fire one press and release, then counting restarts.
 		if (tapCount == 2) {
 			StopAllCoroutines ();
-			butti.SetDownState ();
-			butti.SetUpState ();
+			button.SetDownState ();
+			button.SetUpState ();
 			tapCount = 0;
 		}
 	}
@@ -34,7 +34,7 @@ public class DoubleTap : MonoBehaviour {
 		tapCount = 0;
 	}
 
-	ButtonHandler butti;
+	ButtonHandler button;
 	/// <summary>
 	/// Each button release counts one tap; the first starts the timer that drops it.
 	/// </summary>

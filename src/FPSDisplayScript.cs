@@ -7,12 +7,12 @@ public class FPSDisplayScript : MonoBehaviour
 	 private float accum;
 	private int frames;
 	private float timeleft;
-	Text texti;
+	Text label;
 	
 	// Use this for initialization
 	void Start ()
 	{
-		texti = GetComponent<Text> ();
+		label = GetComponent<Text> ();
 		timeleft = updateInterval;
 		
 	}
@@ -31,15 +31,15 @@ public class FPSDisplayScript : MonoBehaviour
 			// display two fractional digits (f2 format)
 			float fps = accum / frames;
 			string format = System.String.Format ("{0:F2} FPS", fps);
-			texti.text = format;
+			label.text = format;
 			
 			// Under 10 shows red, 10 to under 30 yellow, 30 and above green.
 			if (fps < 10)
-				texti.color = Color.red;
+				label.color = Color.red;
 			else if (fps < 30)
-				texti.color = Color.yellow;
+				label.color = Color.yellow;
 			else
-				texti.color = Color.green;
+				label.color = Color.green;
 			// Resetting all three starts a fresh averaging window.
 			timeleft = updateInterval;
 			accum = 0.0f;

@@ -5,12 +5,12 @@ public class FPSDisplayScriptOK : MonoBehaviour {
     private float accum = 0; // FPS accumulated over the interval
     private int frames = 0; // Frames drawn over the interval
     private float timeleft; // Left time for current interval
-    private Text texti;
+    private Text label;
     public float updateInterval = 0.5f;
 
     void Start()
     {
-        texti = GetComponent<Text>();
+        label = GetComponent<Text>();
         timeleft = updateInterval;
     }
 
@@ -26,7 +26,7 @@ public class FPSDisplayScriptOK : MonoBehaviour {
             // display two fractional digits (f2 format)
             float fps = accum / frames;
             string format = System.String.Format("{0:F2} FPS", fps);
-            texti.text = format;
+            label.text = format;
 
             timeleft = updateInterval;
             accum = 0.0f;

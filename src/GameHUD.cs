@@ -42,7 +42,7 @@ public class GameHUD : MonoBehaviour
 	public GameObject pauseScreen;
 	public GameObject stageclearScreen;
 	public GameObject newBestTime;
-	private AudioSource audi;
+	private AudioSource audioSource;
 	public AudioClip winSound;
 	public float oldBest;
 	public AudioClip stageExit;
@@ -95,7 +95,7 @@ public class GameHUD : MonoBehaviour
 		LevelScores.firstTime = false;
 		
 		topBarAnim = topBar.GetComponent<Animator>();
-		audi = GetComponent<AudioSource>();
+		audioSource = GetComponent<AudioSource>();
 		LevelScores.SetStage();
 		gmObject.songToPlay = 3;
 		gmObject.ChangeMusic();

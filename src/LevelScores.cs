@@ -17,7 +17,7 @@ public class LevelScores : MonoBehaviour {
     public static float curStaMs;
     public static bool doSave = false;
     public static bool needDirLight = false;
-    public static Light lighti;
+    public static Light dirLight;
     void Start () {
         
     }
@@ -30,11 +30,11 @@ public class LevelScores : MonoBehaviour {
 
     public static void SetStage(){
         if(needDirLight){
-			lighti = GameObject.Find("Directional Light").GetComponent<Light>();
+			dirLight = GameObject.Find("Directional Light").GetComponent<Light>();
 			if(GameMaster.shadowsOn == 1){
-				lighti.shadows = LightShadows.None;
+				dirLight.shadows = LightShadows.None;
 			} else {
-				lighti.shadows = LightShadows.Hard;
+				dirLight.shadows = LightShadows.Hard;
 			}
 		}
         currentStageNr = Application.loadedLevel;

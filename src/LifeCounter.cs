@@ -2,11 +2,11 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class LifeCounter : MonoBehaviour {
-    Text guit;
+    Text label;
     public static int lifesLeft;
     public static bool gotHit;
 	void Start () {
-        guit = GetComponent<Text>();
+        label = GetComponent<Text>();
         lifesLeft = 3;
 	}
 	void Update () {
@@ -19,6 +19,6 @@ public class LifeCounter : MonoBehaviour {
         if(gotHit && lifesLeft == 1){
             gotHit = false;
         } 
-        guit.text = "x"+lifesLeft;
+        label.text = "x"+lifesLeft;
 	}        
 }

@@ -2,13 +2,13 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class ScoreText : MonoBehaviour {
-    Text guit;
+    Text label;
     public static int scoreToShow;
     void Start () {
-        guit = GetComponent<Text>();
+        label = GetComponent<Text>();
         scoreToShow = PlayerPrefs.GetInt("totalJewels");
     }
     void Update () {
-        guit.text = scoreToShow+"";
+        label.text = scoreToShow+"";
     }
 }

@@ -4,20 +4,20 @@ using UnityEngine.UI;
 public class StageButton : MonoBehaviour {
     public stButStars starImg;
     public AudioClip butSound;
-    private Image immi;
+    private Image image;
     private int stNr;
     public Color lockedCol;
     GameMaster gmObject;
     void Awake () {
         gmObject = GameObject.Find("GameMaster").GetComponent<GameMaster>();
-        immi = GetComponent<Image>();
+        image = GetComponent<Image>();
         stNr = starImg.stageNo;
     }
     void Start() {
     }
     void Update () {
         if(starImg.isLocked){
-            immi.color = lockedCol;
+            image.color = lockedCol;
         }
     }
     public void Clicked(){

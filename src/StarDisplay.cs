@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class StarDisplay : MonoBehaviour {
-    private SpriteRenderer spriti;
+    private SpriteRenderer spriteRenderer;
     public Sprite star1, star2, star3, locked;
     public bool islocked;
     public GameObject window;
@@ -11,19 +11,19 @@ public class StarDisplay : MonoBehaviour {
 	public int stageInt;
     public StarDisplay prevStage;
     void Awake () {
-        spriti = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
         nrofstars = PlayerPrefs.GetInt(stageNr);
     }
     void Start () {
         if(prevStage.nrofstars == 0){
-            spriti.sprite = locked;
+            spriteRenderer.sprite = locked;
             islocked = true;
         } if(nrofstars==1){
-            spriti.sprite = star1;
+            spriteRenderer.sprite = star1;
         } if(nrofstars==2){
-            spriti.sprite = star2;
+            spriteRenderer.sprite = star2;
         } if(nrofstars==3){
-            spriti.sprite = star3;
+            spriteRenderer.sprite = star3;
         }
     }
 }

@@ -11,21 +11,21 @@ public class stButStars : MonoBehaviour {
     public stButStars prevStage;
     public bool isLocked;
     public bool isDummy;
-    Image imigi;
+    Image image;
 
     void Awake () {
-        imigi = GetComponent<Image>();
+        image = GetComponent<Image>();
         if(!isDummy){
             nrOfStars = PlayerPrefs.GetInt("stage"+stageNr);
         }        
     }
     void Start(){
         if(nrOfStars==1){
-            imigi.sprite = star1;
+            image.sprite = star1;
         } if(nrOfStars==2){
-            imigi.sprite = star2;
+            image.sprite = star2;
         } if(nrOfStars==3){
-            imigi.sprite = star3;
+            image.sprite = star3;
         }
     }
     void Update () {
