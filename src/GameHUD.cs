@@ -154,7 +154,7 @@ public class GameHUD : MonoBehaviour
 		
 		if(gmObject.cb_intCounter >= 2 && !gmObject.justReloaded)
 		{
-			gmObject.ShowAdbmobInterstitial();
+			gmObject.ShowAdmobInterstitial();
 		}
 		yield return new WaitForSeconds(4.2f);
 		

@@ -183,7 +183,7 @@ public class GameMaster : MonoBehaviour {
 		bannerView.Hide ();
 	}
 
-	public void ShowAdbmobInterstitial()
+	public void ShowAdmobInterstitial()
 	{
 		if (interstitial.IsLoaded ()) {
 			interstitial.Show ();

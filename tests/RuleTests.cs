@@ -103,7 +103,7 @@ public class RuleTests : GameTest
         Assert.Equal(2, Lines("interstitial shown").Length);
         typeof(GameMaster).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(master, new InterstitialAd("none"));
         master.cb_intCounter = 2;
-        master.ShowAdbmobInterstitial();
+        master.ShowAdmobInterstitial();
         Assert.Contains("didDisplayInterstitial: Quests", Out);
         Assert.Equal(0.2f, Get<AudioSource>("GameMaster").volume);
         Assert.Equal(0, master.cb_intCounter);
