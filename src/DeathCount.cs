@@ -14,6 +14,6 @@ public class DeathCount : MonoBehaviour
 	
 	void Update () 
 	{
-		label.text = string.Empty + nrDeaths;
+		label.text = "" + nrDeaths;
 	}
 }

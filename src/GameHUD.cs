@@ -87,7 +87,7 @@ public class GameHUD : MonoBehaviour
 		Time.timeScale = 1;
 		
 		StartCoroutine(LoadStuff());	
-		loadingScreen.SetActive(true); //
+		loadingScreen.SetActive(true);
 		minGet = 0;
 		secGet = 0;
 		msGet = 0;
@@ -175,7 +175,7 @@ public class GameHUD : MonoBehaviour
 		
 		windAmbient.enabled = true;
 		
-		loadingScreen.SetActive(false); //
+		loadingScreen.SetActive(false);
 		
 		readyText.SetActive(true);
 		yield return new WaitForSeconds(1.2f);
@@ -255,7 +255,7 @@ public class GameHUD : MonoBehaviour
 		{
 			if (!paused)
 			{
-				pauseScreen.SetActive(true); //
+				pauseScreen.SetActive(true);
 				gmObject.ShowBanner();
 				joyBase.enabled =false;
 				joycamBase.enabled =false;
@@ -282,7 +282,7 @@ public class GameHUD : MonoBehaviour
 				
 
 				
-				pauseScreen.SetActive(false); //
+				pauseScreen.SetActive(false);
 				Time.timeScale = 1;
 				paused = false;
 			}
@@ -431,7 +431,7 @@ public class GameHUD : MonoBehaviour
 		LevelScores.secTime = secGet;
 		LevelScores.msTime = msGet;
 		float leaderboardTime = minGet * 60 * 10 + secGet*10 + msGet/10;
-		long postScore = (long)Mathf.RoundToInt(leaderboardTime*100);
+		long postScore = Mathf.RoundToInt(leaderboardTime*100);
 		
 		float myNewTime = minGet * 60 + secGet + msGet/100;
 		gameIsGo = false;

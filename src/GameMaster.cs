@@ -154,8 +154,7 @@ public class GameMaster : MonoBehaviour {
 
 	private void RequestBanner()
 	{
-		string adUnitId;
-		adUnitId = "YOUR_ADMOB_BANNER_AD_UNIT_ID";
+		string adUnitId = "YOUR_ADMOB_BANNER_AD_UNIT_ID";
 		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder().Build();
 		bannerView.LoadAd(request);
@@ -163,8 +162,7 @@ public class GameMaster : MonoBehaviour {
 
 	private void RequestInterstitial()
 	{
-		string adUnitId;
-		adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
+		string adUnitId = "YOUR_ADMOB_INTERSTITIAL_AD_UNIT_ID";
 		if (interstitial != null) {
 			interstitial.Destroy ();
 		}
@@ -260,8 +258,7 @@ public class GameMaster : MonoBehaviour {
 
 		const string UrlAndroid = "market://details?id=com.ixnolia.CubyCreaturesRunning";
 
-		string url = UrlAndroid;
-		Application.OpenURL (url);
+		Application.OpenURL (UrlAndroid);
 	}
 
 	public void SkipPromo()

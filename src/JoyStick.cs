@@ -8,8 +8,7 @@ public class JoyStick : MonoBehaviour {
 	{
 		isPressed = false;
 
-		int i;
-		for (i = 0; i < Input.touchCount; i++) {
+		for (int i = 0; i < Input.touchCount; i++) {
 			Touch touch = Input.GetTouch(i);
 			if (GetComponent<GUITexture>().HitTest(touch.position)) {
 				isPressed = true;
