@@ -679,7 +679,7 @@ public class GameMaster : MonoBehaviour {
 
 	public void CheckPromo()
 	{
-		if (!Chartboost.hasInterstitial (CBLocation.LevelComplete) && cb_vidCounter==3) {
+		if (!Chartboost.hasInterstitial (CBLocation.LevelComplete) && cb_vidCounter==vidAfterThis) {
 			canPromo = false;
 		} else {
 			canPromo = true;
